@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Hooks for GameCenter events.
+/// </summary>
+public class GameCenterEventListener : MonoBehaviour {
+	
+}

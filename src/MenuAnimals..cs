@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class MenuAnimals : MonoBehaviour {
+	/// <summary>
+	/// Empty component; Start and Update do nothing.
+	/// </summary>
+	void Start () {
+	
+	}	
+	
+	void Update () {
+	
+	}
+}

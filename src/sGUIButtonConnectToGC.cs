@@ -1,0 +1,12 @@
+using UnityEngine;
+
+/// <summary>
+/// Only runs the base button behaviour.
+/// </summary>
+public class sGUIButtonConnectToGC : sGUIButton {
+	
+	
+	public override void ExecuteButton () {
+		base.ExecuteButton();
+	}
+}

@@ -1,0 +1,13 @@
+using UnityEngine;
+
+/// <summary>
+/// Only runs the base button behaviour.
+/// </summary>
+public class sGUIButtonGCAchievements : sGUIButton {
+	
+	
+	public override void ExecuteButton () {
+		base.ExecuteButton();
+	}
+	
+}

@@ -1,0 +1,14 @@
+using UnityEngine;
+
+/// <summary>
+/// Only runs the base button behaviour.
+/// </summary>
+public class sGUIButtonGCLeaderBoards : sGUIButton {
+	
+	
+	
+	public override void ExecuteButton () {
+		base.ExecuteButton();
+	}
+	
+}

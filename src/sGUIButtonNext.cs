@@ -1,0 +1,16 @@
+using UnityEngine;
+
+/// <summary>
+/// Parent GUI must be an sGUIScrollPage or the cast throws.
+/// </summary>
+public class sGUIButtonNext : sGUIButton {
+	
+	
+	public override void ExecuteButton () {
+		base.ExecuteButton();
+		
+		sGUIScrollPage scrollPage = (sGUIScrollPage) parentGUI;
+		scrollPage.ScrollToNext();
+	}
+	
+}
