@@ -94,6 +94,7 @@ public class Achievement : MonoBehaviour {
 	protected void Init(string dataName, AchType achType){
 		this.achType = achType;
 		this.dataName = dataName;
+		LoadData(GameMgr.Inst.lastSyncedPlayer + dataName);
 	}
 	
 	// Called from the AchievementsMgr, to centrally the checks

@@ -19,6 +19,7 @@ public class AchievementsMgr : MonoBehaviour {
 		
 	public void ReportAchievement(Achievement achievement, float percentage)
 	{		
+		Social.ReportProgress(achievement.achievementID, percentage, success => { if (success) achievement.achievementPosted = true; });
 	}
 	
 	/// <summary>
@@ -34,22 +35,25 @@ public class AchievementsMgr : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Checks only achievements whose trackSpecific matches the loaded scene name; a null
-	/// trackSpecific would throw here.
+	/// Checks the achievements whose trackSpecific matches the loaded scene name, then the general
+	/// ones at the end of the frame; a null trackSpecific would throw here.
 	/// </summary>
 	public void CheckTrackSpecificAchievements(){
+		StartCoroutine(DoCheckAchievements());
 		for(actualAch = 0; actualAch < allAchievements.Length; actualAch++)
 			if(allAchievements[actualAch].trackSpecific.Equals(Application.loadedLevelName))
 				allAchievements[actualAch].CheckAchievement();	//now since this is only for tracks specific (InAirAchievement for examaple) only 
 	}
 	
 	/// <summary>
-	/// Waits until the end of the frame so values set during this frame are counted.
+	/// Waits until the end of the frame so values set during this frame are counted; checks the
+	/// achievements bound to no track.
 	/// </summary>
 	IEnumerator DoCheckAchievements(){
 		yield return new WaitForEndOfFrame();
 		for(actualAch = 0; actualAch < allAchievements.Length; actualAch++)
-			allAchievements[actualAch].CheckAchievement(); 
+			if(string.IsNullOrEmpty(allAchievements[actualAch].trackSpecific))
+				allAchievements[actualAch].CheckAchievement(); 
 	}
 	
 	public Achievement GetAchievementByID(string id){

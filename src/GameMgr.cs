@@ -185,6 +185,7 @@ public class GameMgr : MonoBehaviour
 		
 		// Caches the singleton early so the HUD and GUI scenes loaded next can resolve Inst.
 		instance = Inst;
+		DontDestroyOnLoad(transform.root.gameObject);
 		
         // load the HUD scene in parallel
 		Application.LoadLevelAdditive("HUD");
@@ -213,6 +214,8 @@ public class GameMgr : MonoBehaviour
 		Inst.sfxMgr.RegisterSource(gameOverAudioSource);
 		Inst.sfxMgr.RegisterSource(newLapSource);
 		Inst.sfxMgr.RegisterSource(sheepAudioSource);
+		
+		ConnectToGC();
 	}
 
     /// <summary>
@@ -242,6 +245,11 @@ public class GameMgr : MonoBehaviour
 	{
 		
 		connectedToGC = true;
+	}
+	
+	public void ConnectToGC()
+	{
+		Social.localUser.Authenticate(success => { if (success) PlayerAuthenticated(); else PlayerFailedToAuthenticate("authentication failed"); });
 	}
 
     void Update()
@@ -308,6 +316,12 @@ public class GameMgr : MonoBehaviour
         this.ShowNewKartUnlockedMessage();
         // save the timer
         this.GameTimer.SaveTime(true);
+        // a new best time goes to the track's leaderboard and to the global one
+        if (TrackMgr.Inst.track.newBestTime)
+        {
+            UpdateGCLeaderboards(this.GameTimer.GetRaceTime(), TrackMgr.Inst.track.trackName);
+            SetGlobalGCLeaderboard();
+        }
 
         // Hides the pause button
         HUDMgr.Inst.pause.enabled = false;
@@ -442,6 +456,7 @@ public class GameMgr : MonoBehaviour
 
     public void TestUpdateGC()
     {
+		SetGlobalGCLeaderboard();
     }
 	
 	public void SynchroGCLeaderboards()
@@ -482,6 +497,10 @@ public class GameMgr : MonoBehaviour
 
     public void UpdateGCLeaderboards(float raceTime, String trackName)
     {
+		if (connectedToGC)
+		{
+			Social.ReportScore(CommonStuff.ToIntMult100(raceTime), trackName, null);
+		}
     }
 	
     public void SpawnCart(SpawnPoint spawnPoint, bool startGame, bool activateCart)

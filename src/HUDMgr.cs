@@ -31,6 +31,7 @@ public class HUDMgr: MonoBehaviour {
 	
 	void Awake () {
 		instance = Inst;
+		DontDestroyOnLoad(transform.root.gameObject);
 	}
 
   /// <summary>

@@ -1,13 +1,14 @@
 using UnityEngine;
 
 /// <summary>
-/// Only runs the base button behaviour.
+/// Shows the game service's achievements.
 /// </summary>
 public class sGUIButtonGCAchievements : sGUIButton {
 	
 	
 	public override void ExecuteButton () {
 		base.ExecuteButton();
+		Social.ShowAchievementsUI();
 	}
 	
 }

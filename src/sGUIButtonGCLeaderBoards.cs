@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Only runs the base button behaviour.
+/// Shows the game service's leaderboards.
 /// </summary>
 public class sGUIButtonGCLeaderBoards : sGUIButton {
 	
@@ -9,6 +9,7 @@ public class sGUIButtonGCLeaderBoards : sGUIButton {
 	
 	public override void ExecuteButton () {
 		base.ExecuteButton();
+		Social.ShowLeaderboardUI();
 	}
 	
 }

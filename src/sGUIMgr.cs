@@ -57,6 +57,7 @@ public class sGUIMgr : MonoBehaviour
 		guiCamera.gameObject.SetActive(false);
 		guiLocalCamera.enabled = false;
 		instance = Inst;
+		DontDestroyOnLoad(transform.root.gameObject);
 		guiStack = new Stack(10);
 		
         

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public enum CameraZoomType
+{
+	NoChange,
+	ZoomIn,
+	ZoomOut
+}

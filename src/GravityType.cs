@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public enum GravityType
+{
+	down,
+	up,
+	left,
+	right,
+	centric
+}
