@@ -192,7 +192,7 @@ public static class Scenes
 		zero.constraintType = ConstraintType.None;
 		AnimalsAchievement all = Ach<AnimalsAchievement>("Track_1_AllAnimals", Tracks[0], achMgr.transform);
 		all.constraintType = ConstraintType.All;
-		Ach<AnimalsCntAchievement>("Kick_10_Animals", "", achMgr.transform).animalsLimitsThatMustBeKicked = 10;
+		Ach<DeathsAchievement>("Die_3_Times", "", achMgr.transform).deathsThatMustBeReached = 3;
 		GoldCupsAchievement gold = Ach<GoldCupsAchievement>("Gold_2_Cups", "", achMgr.transform);
 		gold.minGoldCups = 2;
 		gold.relatedThemes = gm.themes;

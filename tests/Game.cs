@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
+using System.Reflection;
 using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
@@ -26,9 +27,23 @@ public sealed class Game : IDisposable
 		Restart();
 	}
 
+	// The game's static fields as a new process has them, before any of its code ran.
+	static readonly List<KeyValuePair<FieldInfo, object>> firstStatics = new List<KeyValuePair<FieldInfo, object>>();
+
+	static Game()
+	{
+		foreach (Type type in typeof(GameMgr).Assembly.GetTypes())
+			if (!type.IsGenericTypeDefinition)
+				foreach (FieldInfo field in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+					if (!field.IsLiteral && !field.IsInitOnly)
+						firstStatics.Add(new KeyValuePair<FieldInfo, object>(field, field.GetValue(null)));
+	}
+
 	/// <summary>A new launch on the same prefs file: only what was kept is left.</summary>
 	public void Restart()
 	{
+		foreach (KeyValuePair<FieldInfo, object> field in firstStatics)
+			field.Key.SetValue(null, field.Value);
 		EngineHost.Reset();
 		EngineHost.CatchScriptExceptions = false;
 		Scenes.RegisterAll();

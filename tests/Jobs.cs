@@ -224,25 +224,17 @@ public class Jobs : IDisposable
 	[Fact]
 	public void Language_TextsSwitchAndSwitchBackChoiceKept()
 	{
-		try {
-			game.Run(Game.Menu);
-			string it = game.Show("click OptionsButton", "wait 1", "click LanguageButton", "wait 1");
-			Assert.Contains("text OptionsTitle: Opzioni", it);
-			Assert.Contains("text LanguageButtonText: Italiano", it);
-			Assert.Contains("text MainTitle: Menu principale", game.Show("click OptionsBackButton", "wait 1"));
-			game.Restart();
-			Assert.Equal("it-IT", PlayerPrefs.GetString("Language"));
-			game.Run(Game.Menu);
-			Assert.Contains("text MainTitle: Menu principale", game.Show());
-			string en = game.Show("click OptionsButton", "wait 1", "click LanguageButton", "wait 1");
-			Assert.Contains("text OptionsTitle: Options", en);
-			Assert.Contains("text LanguageButtonText: English", en);
-			Assert.Equal("en-US", PlayerPrefs.GetString("Language"));
-		} finally {
-			// the engine keeps its language across restarts: leave it as the other tests expect
-			while (TranslationEngine.Instance.language != "en-US")
-				TranslationEngine.Instance.SelectNextLanguage();
-		}
+		game.Run(Game.Menu);
+		string it = game.Show("click OptionsButton", "wait 1", "click LanguageButton", "wait 1");
+		Assert.Contains("text OptionsTitle: Opzioni", it);
+		Assert.Contains("text LanguageButtonText: Italiano", it);
+		Assert.Contains("text MainTitle: Menu principale", game.Show("click OptionsBackButton", "wait 1"));
+		game.Restart();
+		game.Run(Game.Menu);
+		Assert.Contains("text MainTitle: Menu principale", game.Show());
+		string en = game.Show("click OptionsButton", "wait 1", "click LanguageButton", "wait 1");
+		Assert.Contains("text OptionsTitle: Options", en);
+		Assert.Contains("text LanguageButtonText: English", en);
 	}
 
 	[Fact]

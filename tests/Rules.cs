@@ -70,19 +70,16 @@ public class Rules : IDisposable
 		Assert.Equal("00:08.01", CommonStuff.GetStringTimeMinSecHund(8.006f));
 	}
 
-	// Issue 8: the cumulative total of kicked animals is read back at the next launch.
+	// Issue 8: the deaths of one launch are read back at the next one and add up to the limit.
 	[Fact]
-	public void KickedAnimalsAddUpOverTwoRuns()
+	public void DeathsAddUpOverTwoRuns()
 	{
-		string[] race = Game.Lines("click StartButton", "wait 2.1", "hit Sheep1", "hit Sheep2", Game.Laps(2), "wait 3");
-		string kicked = "Social: progress 100 on Kick_10_Animals";
-		game.Choose(Scenes.Tracks[0]);
-		for (int i = 0; i < 3; i++)
-			Assert.DoesNotContain(kicked, game.Run(i == 0 ? race : Game.Lines("click LevelEndRestartButton", "wait 1", race)));
+		string earned = "Social: progress 100 on Die_3_Times";
+		game.Race(Scenes.Tracks[0]);
+		Assert.DoesNotContain(earned, game.Run(Game.Lines("enter DeathZone", "wait 1.6", "enter DeathZone", "wait 1.6", Game.Laps(2), "wait 3")));
 		game.Restart();
-		game.Choose(Scenes.Tracks[0]);
-		Assert.DoesNotContain(kicked, game.Run(race));
-		Assert.Contains(kicked, game.Run(Game.Lines("click LevelEndRestartButton", "wait 1", race)));
+		game.Race(Scenes.Tracks[0]);
+		Assert.Contains(earned, game.Run(Game.Lines("enter DeathZone", "wait 1.6", Game.Laps(2), "wait 3")));
 	}
 
 	// Issue 8: the general achievements are checked at race end: two gold cups.
