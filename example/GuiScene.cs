@@ -186,8 +186,9 @@ public static class GuiScene
 		sGUIElemKartName kartName = Kit.Add<sGUIElemKartName>(Kit.Obj("KartName", karts.transform));
 		kartName.kartNamePlaceHolder = Kit.Obj("KartNamePlace", karts.transform, 0, 60);
 		karts.registeredElems = new sGUIElem[] { kartName };
-		Reg(karts, Kart(Kart1, karts, 60, kartName), Kart(Kart2, karts, -60, kartName),
-			Btn<sGUIButtonChangeChar>("NextKartButton", karts, 0, -30, "Next kart|Kart successivo", "X_Button"));
+		sGUIButtonChangeChar nextKart = Btn<sGUIButtonChangeChar>("NextKartButton", karts, 0, -30, "Next kart|Kart successivo", "X_Button");
+		nextKart.label = kartName.gameObject;
+		Reg(karts, Kart(Kart1, karts, 60, kartName), Kart(Kart2, karts, -60, kartName), nextKart);
 		karts.backButton = Btn<sGUIButtonBack>("KartsBackButton", karts, 0, -80, "Back|Indietro", "O_Button");
 
 		credits.textTranslTitle = Label("CreditsTitle", credits.transform, "", 0, 90);

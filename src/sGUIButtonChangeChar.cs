@@ -35,6 +35,7 @@ public class sGUIButtonChangeChar : sGUIButton {
 	
 	
 	private void ShowCharName (){
+		label.GetComponent<sGUIElem>().Show();
 	}
 	
 }

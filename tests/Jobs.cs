@@ -249,6 +249,8 @@ public class Jobs : IDisposable
 		game.Run("click LevelEndKartsButton", "wait 1", "click NextKartButton", "wait 0.5");
 		Assert.False(game.Active("JaggyKart"));
 		Assert.True(game.Active("RoxyKart"));
+		Assert.True(game.Active("RoxyNameTex"));
+		Assert.False(game.Active("JaggyNameTex"));
 	}
 
 	[Fact]
