@@ -43,6 +43,18 @@ public static class Scenes
 		return go;
 	}
 
+	// An orthographic overview camera, off until the game switches to it.
+	static OverviewCamera Overview(string name, Transform parent, float x, float y)
+	{
+		Camera cam = Kit.Add<Camera>(Kit.Obj(name, parent, x, y, -100));
+		cam.orthographic = true;
+		cam.orthographicSize = 70;
+		cam.enabled = false;
+		OverviewCamera overview = Kit.Add<OverviewCamera>(cam.gameObject);
+		overview.overviewCamera = cam;
+		return overview;
+	}
+
 	static void SplashScene()
 	{
 		LevelInit init = Kit.Add<LevelInit>(Kit.Obj("LevelInit"));
@@ -89,13 +101,7 @@ public static class Scenes
 		CameraScrolling cs = Kit.Add<CameraScrolling>(side);
 		cs.target = cart.transform;
 		cs.cameraOffset = new Vector3(0, 0, -15);
-		GameObject overview = Kit.Obj("StartOverviewCamera", r, 0, 20, -100);
-		Camera overviewCam = Kit.Add<Camera>(overview);
-		overviewCam.orthographic = true;
-		overviewCam.orthographicSize = 70;
-		overviewCam.enabled = false;
-		cs.overviewCamera = Kit.Add<OverviewCamera>(overview);
-		cs.overviewCamera.overviewCamera = overviewCam;
+		cs.overviewCamera = Overview("StartOverviewCamera", r, 0, 20);
 		cs.textCamera = Kit.Add<Camera>(Kit.Obj("TextCamera", side.transform));
 		cs.textCamera.orthographic = true;
 		cs.textCamera.gameObject.SetActive(false);
@@ -349,13 +355,7 @@ public static class Scenes
 		tm.gravityType = GravityType.down;
 		tm.startSpawnPoint = Kit.Add<SpawnPoint>(Kit.Obj("StartSpawnPoint", r, 0, 1.62f, 0));
 		tm.overviewLight = Kit.Add<Light>(Kit.Obj("OverviewLight", r, 45, 30, -20));
-		GameObject overview = Kit.Obj("OverviewCamera", r, 45, 10, -100);
-		Camera overviewCam = Kit.Add<Camera>(overview);
-		overviewCam.orthographic = true;
-		overviewCam.orthographicSize = 70;
-		overviewCam.enabled = false;
-		tm.overviewCamera = Kit.Add<OverviewCamera>(overview);
-		tm.overviewCamera.overviewCamera = overviewCam;
+		tm.overviewCamera = Overview("OverviewCamera", r, 45, 10);
 
 		LevelMgr level = Kit.Add<LevelMgr>(Kit.Obj("LevelMgr", r));
 		level.cartMode = CartMode.Race;
