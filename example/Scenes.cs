@@ -79,7 +79,9 @@ public static class Scenes
 		gm.cartContainer = Kit.Obj("CartContainer", r);
 		GameObject cart = Kit.Obj("Cart", gm.cartContainer.transform, 0, 1.62f, 0);
 		cart.tag = "CartTag";
-		Kit.Add<Rigidbody>(cart).isKinematic = true;
+		Rigidbody body = Kit.Add<Rigidbody>(cart);
+		body.isKinematic = true;
+		body.mass = 4f;
 		Kit.Box(cart, 2.4f, 1f, 1.2f);
 		CartController cc = Kit.Add<CartController>(cart);
 		gm.cart = cart;
@@ -211,7 +213,7 @@ public static class Scenes
 
 	static WheelController Wheel(string name, Transform cart, float x)
 	{
-		WheelController wheel = Kit.Add<WheelController>(Kit.Obj(name, cart, x, -1.2f, 0));
+		WheelController wheel = Kit.Add<WheelController>(Kit.Obj(name, cart, x, -1.12f, 0));
 		wheel.radius = 0.5f;
 		wheel.wheelRend = Kit.Obj(name + "Rend", wheel.transform).transform;
 		// the collider's forward points along the track (+x), as the wheels turn that way
@@ -345,7 +347,7 @@ public static class Scenes
 
 	/// <summary>
 	/// A track along +x: start at 0, a spring, a coin, the first checkpoint, two sheep, a death zone
-	/// below, the second checkpoint, a gravity zone and the goal; ground under all of it.
+	/// below, the second checkpoint, a gravity zone and the goal; ground under all of it, a wall at each end.
 	/// </summary>
 	static void TrackScene(int laps)
 	{
@@ -364,6 +366,9 @@ public static class Scenes
 		GameObject ground = Kit.Obj("Ground", r, 45, -5, 0);
 		ground.layer = TrackLayer;
 		Kit.Box(ground, 200, 10, 10);
+		// a wall at each end keeps the cart on the ground
+		Kit.Box(Kit.Obj("BackWall", r, -10, 10, 0), 2, 20, 10).gameObject.layer = TrackLayer;
+		Kit.Box(Kit.Obj("EndWall", r, 140, 10, 0), 2, 20, 10).gameObject.layer = TrackLayer;
 
 		RaceCheckPointsMgr cpMgr = Kit.Add<RaceCheckPointsMgr>(Kit.Obj("RaceCheckPointsMgr", r));
 		cpMgr.enterCheckPointAudio = Sound("CheckPointSound", cpMgr.transform);

@@ -149,20 +149,26 @@ public class Jobs : IDisposable
 	}
 
 	[Fact]
-	public void OnTheTrack_RespawnGravityDrivingJumpSheepCoin()
+	public void OnTheTrack_GravityRespawnDrivingJumpOnTheGroundSheepCoin()
 	{
 		game.Race(Scenes.Tracks[0]);
-		string respawn = "enter DeathZone", ready = "wait 1.6";
-		// a death zone puts the cart back at the last checkpoint passed, the first one at x 30
-		float[] start = Game.Cart(game.Show("enter CheckPoint1", respawn, ready));
-		Assert.Equal(30f, start[0], 1);
-		Assert.True(Game.Cart(game.Show("hold Right_Button 0.5"))[0] > 30.3f);
-		Assert.True(Game.Cart(game.Show(respawn, ready, "touch PushBackButton 0.5"))[0] < 29.7f);
-		Assert.True(Game.Cart(game.Show(respawn, ready, "press Space", "wait 0.2"))[1] > start[1] + 3);
-		// the gravity zone pulls the cart along -x, which plain gravity never does
-		Assert.Equal(30f, Game.Cart(game.Show(respawn, ready, "wait 0.5"))[0], 1);
-		Assert.True(Game.Cart(game.Show("enter GravityZone", "wait 1"))[0] < 27f);
-		game.Run("exit GravityZone");
+		// the gravity zone pulls the cart along -x, which plain gravity never does, up to the wall behind the start
+		Assert.True(Game.Cart(game.Show("enter GravityZone", "wait 1"))[0] < -7f);
+		// a death zone puts the cart back at the start, or at the last checkpoint passed (waited past a turbo start)
+		string respawn = "enter DeathZone", ready = "wait 2";
+		float[] start = Game.Cart(game.Show("exit GravityZone", respawn, ready));
+		Assert.Equal(0f, start[0], 1);
+		// on the ground: on to +x, then back toward -x, a jump and its landing
+		float[] on = Game.Cart(game.Show("hold Right_Button 1"));
+		Assert.True(on[0] > 10f);
+		Assert.Equal(start[1], on[1], 2);
+		float[] back = Game.Cart(game.Show("hold Left_Button 1.5"));
+		Assert.True(Game.Cart(game.Show("wait 0.5"))[0] < back[0]);
+		Assert.Equal(start[1], back[1], 2);
+		Assert.True(Game.Cart(game.Show("press Space", "wait 0.5"))[1] > start[1] + 3);
+		Assert.Equal(start[1], Game.Cart(game.Show("wait 1.5"))[1], 2);
+		Assert.Equal(30f, Game.Cart(game.Show("enter CheckPoint1", respawn, ready))[0], 1);
+		Assert.True(Game.Cart(game.Show("touch PushBackButton 0.5"))[0] < 29.7f);
 		Assert.Contains("text SheepVal: 1/2", game.Show("hit Sheep1", "wait 0.1"));
 		Assert.True(GameObject.Find("Coin").renderer.enabled);
 		game.Run("enter Coin", "wait 0.1");

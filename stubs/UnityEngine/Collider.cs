@@ -1,4 +1,4 @@
-// A plain stand-in for the Unity engine: colliders are shapes for ray casts only; no contacts are detected.
+// A plain stand-in for the Unity engine: colliders are shapes for ray casts and for keeping bodies on solid boxes; no contacts are detected.
 namespace UnityEngine {
 	public class Collider : Component {
 		public bool enabled { get; set; } = true;
@@ -40,7 +40,7 @@ namespace UnityEngine {
 			}
 		}
 
-		static float Axis(Vector3 v, int i) { return i == 0 ? v.x : i == 1 ? v.y : v.z; }
+		internal static float Axis(Vector3 v, int i) { return i == 0 ? v.x : i == 1 ? v.y : v.z; }
 
 		// Where a ray (unit direction) enters the oriented box; a ray that starts inside hits nothing, as in the engine.
 		internal bool Intersect(Ray ray, out float distance, out Vector3 normal) {
@@ -79,12 +79,18 @@ namespace UnityEngine {
 		// Ground is an enabled, solid box within the radius below the wheel's centre, outside the wheel's own object tree.
 		public bool isGrounded {
 			get {
-				if (!enabled || !gameObject.activeInHierarchy) return false;
-				Transform root = transform.root;
-				Ray down = new Ray(transform.position, transform.rotation * Vector3.down);
 				RaycastHit hit;
-				return Physics.Cast(down, out hit, radius + GroundMargin, ~0, box => !box.isTrigger && box.transform.root != root);
+				return Ground(out hit, radius + GroundMargin);
 			}
+		}
+
+		// The ground ray, down from the wheel's centre.
+		internal bool Ground(out RaycastHit hit, float distance) {
+			hit = new RaycastHit();
+			if (!enabled || !gameObject.activeInHierarchy) return false;
+			Transform root = transform.root;
+			Ray down = new Ray(transform.position, transform.rotation * Vector3.down);
+			return Physics.Cast(down, out hit, distance, ~0, box => !box.isTrigger && box.transform.root != root);
 		}
 
 		// Turns a minute of the rigidbody's speed along the wheel's forward makes at this radius.

@@ -1,4 +1,5 @@
-// A plain stand-in for the Unity engine: a rigidbody takes forces and moves by its velocity each fixed step; no gravity, no collision response.
+// A plain stand-in for the Unity engine: a rigidbody takes forces and moves by its velocity each fixed step, then rests on solid boxes;
+// no gravity, bounce, friction or turning from contacts.
 using System;
 
 namespace UnityEngine {
@@ -62,6 +63,50 @@ namespace UnityEngine {
 			transform.position += v * dt;
 			if (w.sqrMagnitude > 0f)
 				transform.rotation = Quaternion.AngleAxis(w.magnitude * dt * Mathf.Rad2Deg, w.normalized) * transform.rotation;
+			StandOnWheels();
+			LeaveBoxes();
+		}
+
+		static Vector3 AxisVector(int i, float length) {
+			return new Vector3(i == 0 ? length : 0f, i == 1 ? length : 0f, i == 2 ? length : 0f);
+		}
+
+		// Removes the part of the velocity that goes along `direction` (a unit vector).
+		void Stop(Vector3 direction) {
+			float along = Vector3.Dot(velocity, direction);
+			if (along > 0f) velocity -= direction * along;
+		}
+
+		// Each wheel whose ground ray meets a solid box within its radius lifts the body until it stands that radius off it.
+		void StandOnWheels() {
+			foreach (WheelCollider wheel in GetComponentsInChildren<WheelCollider>()) {
+				RaycastHit hit;
+				if (!wheel.Ground(out hit, wheel.radius)) continue;
+				Vector3 down = wheel.transform.rotation * Vector3.down;
+				transform.position -= down * (wheel.radius - hit.distance);
+				Stop(down);
+			}
+		}
+
+		// The body's own solid box leaves each solid box of another object it overlaps, the shortest way along a world axis.
+		void LeaveBoxes() {
+			BoxCollider own = GetComponent<BoxCollider>();
+			if (own == null || !own.enabled || own.isTrigger) return;
+			foreach (BoxCollider box in Object.FindObjectsOfType(typeof(BoxCollider))) {
+				if (!box.enabled || box.isTrigger || box.attachedRigidbody == this) continue;
+				Bounds a = own.bounds, b = box.bounds;
+				int axis = -1;
+				float depth = float.PositiveInfinity;
+				for (int i = 0; i < 3; i++) {
+					float overlap = Mathf.Min(BoxCollider.Axis(a.max, i), BoxCollider.Axis(b.max, i)) - Mathf.Max(BoxCollider.Axis(a.min, i), BoxCollider.Axis(b.min, i));
+					if (overlap <= 0f) { axis = -1; break; }
+					if (overlap < depth) { depth = overlap; axis = i; }
+				}
+				if (axis < 0) continue;
+				Vector3 outward = AxisVector(axis, BoxCollider.Axis(a.center, axis) < BoxCollider.Axis(b.center, axis) ? -1f : 1f);
+				transform.position += outward * depth;
+				Stop(-outward);
+			}
 		}
 	}
 }
