@@ -25,6 +25,7 @@ public class ReadyGoMgr : MonoBehaviour
     /// </summary>
     public void ShowReadyGo()
     {
+        StopTapText();
         ActivateHUDElems();
         StartCoroutine("ShowReadyGoCoroutine");
         GameMgr.Inst.CameraScrolling.ToOverview(false);

@@ -24,6 +24,7 @@ public class sGUILevelStart : sGUIStatic
 	public override void ShowGUI()
 	{
 		base.ShowGUI();
+		GameMgr.Inst.readyGoGUI.StopTapText();
 
 		textTranslTitle.SetText(TrackMgr.Inst.track.GetTrackName());
 		

@@ -24,6 +24,12 @@ public class Jobs : IDisposable
 		return GameObject.Find(name).audio.volume;
 	}
 
+	// What the player sees every half second for the seconds given.
+	static string[] Watch(int seconds)
+	{
+		return Enumerable.Repeat(new[] { "wait 0.5", "show" }, seconds * 2).SelectMany(lines => lines).ToArray();
+	}
+
 	[Fact]
 	public void Start_TitleThenMainMenuAfterATap()
 	{
@@ -89,19 +95,25 @@ public class Jobs : IDisposable
 	}
 
 	[Fact]
-	public void Race_LapsThroughCheckpointsToLevelEndRecordKeptNextTrack()
+	public void Race_FromTheOverviewLapsThroughCheckpointsToLevelEndRecordKeptNextTrack()
 	{
 		game.Choose(Scenes.Tracks[0]);
-		Assert.Contains("text QuickMsgText: Ready", game.Show("click StartButton", "wait 1.5"));
+		// the overview prompts a tap to start, until the level start screen or the race is shown
+		string tap = "text QuickMsgText: Tap to start";
+		Assert.Contains(tap, game.Show("click OverviewButton", "wait 0.5"));
+		Assert.DoesNotContain(tap, game.Run(Game.Lines("click OverviewBackButton", Watch(10))));
+		Assert.Contains("text QuickMsgText: Ready", game.Show("click OverviewButton", "wait 1", "click OverviewStartButton", "wait 1.5"));
 		string go = game.Show("wait 0.6");
 		Assert.Contains("status Playing", go);
 		Assert.Contains("text QuickMsgText: Go!", go);
 		Assert.Contains("text LapsVal: 1/2", go);
+		Assert.DoesNotContain(tap, game.Run(Watch(10)));
 		// the goal with a checkpoint missed counts no lap
 		Assert.Contains("text LapsVal: 1/2", game.Show("enter CheckPoint1", "enter Goal"));
 		Assert.Contains("text LapsVal: 2/2", game.Show("enter CheckPoint2", "enter Goal"));
 		string end = game.Show(Game.Lines(Game.Laps(1), "wait 3"));
 		Assert.Contains("screen LevelEndGUI", end);
+		Assert.DoesNotContain(tap, end);
 		Assert.Contains("text LevelEndTitle: You win!", end);
 		Assert.Contains("text LevelEndTrackName: Hills 1", end);
 		string time = Regex.Match(end, @"RaceTimeText: New record!\\n(\d\d:\d\d\.\d\d)").Groups[1].Value;
