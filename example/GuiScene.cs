@@ -57,6 +57,7 @@ public static class GuiScene
 		sGUILoading loading = Page<sGUILoading>("LoadingGUI");
 		sGUIHints hints = Page<sGUIHints>("HintsGUI", false);
 		sGUILocalTrackUnlockMsg bonusMsg = Page<sGUILocalTrackUnlockMsg>("BonusTrackMsgGUI", false);
+		sGUIOptions pauseOptions = Page<sGUIOptions>("PauseOptionsGUI");
 		help.registeredButtons = new sGUIButton[0];
 		help.alwaysShowFirstGUI = true;
 		mgr.startGUI = main;
@@ -82,8 +83,9 @@ public static class GuiScene
 		bonus.trackName = Scenes.Bonus;
 		bonus.bonusTrackMsgGUI = bonusMsg;
 		Stars(bonus);
-		Reg(themes, TrackBtn(Scenes.Tracks[0], themes, 80, "Track 1|Pista 1"), TrackBtn(Scenes.Tracks[1], themes, 0, "Track 2|Pista 2"), bonus);
-		themes.backButton = Btn<sGUIButtonBack>("ThemesBackButton", themes, 0, -80, "Back|Indietro", "O_Button");
+		// the track list is stacked (its back is no backButton), so the bonus message's OK returns to it
+		Reg(themes, TrackBtn(Scenes.Tracks[0], themes, 80, "Track 1|Pista 1"), TrackBtn(Scenes.Tracks[1], themes, 0, "Track 2|Pista 2"), bonus,
+			Btn<sGUIButtonBack>("ThemesBackButton", themes, 0, -80, "Back|Indietro", "O_Button"));
 
 		Label("BonusMsgText", bonusMsg.transform, "Win silver or better on every track\nto unlock the bonus track|Vinci l'argento o l'oro su ogni pista\nper sbloccare la pista bonus", 0, 20);
 		Reg(bonusMsg, Btn<sGUIButtonOk>("BonusMsgOkButton", bonusMsg, 0, -20, "OK|OK", "X_Button"));
@@ -119,7 +121,7 @@ public static class GuiScene
 		pause.textTranslTitle = Label("PauseTitle", pause.transform, "", 0, 90);
 		pause.backButton = Btn<sGUIButtonBackToGame>("ContinueButton", pause, 0, 60, "Continue|Continua", "O_Button");
 		pause.restartButton = Btn<sGUIButtonRestart>("PauseRestartButton", pause, 0, 35, "Restart|Ricomincia");
-		pause.optionsButton = Opens(Btn<sGUIButtonShowGUI>("PauseOptionsButton", pause, 0, 10, "Options|Opzioni"), options);
+		pause.optionsButton = Opens(Btn<sGUIButtonShowGUI>("PauseOptionsButton", pause, 0, 10, "Options|Opzioni"), pauseOptions);
 		pause.tracksButton = Opens(Btn<sGUIButtonShowGUI>("PauseTracksButton", pause, 0, -15, "Tracks|Piste"), themes);
 		pause.homeButton = Home("PauseHomeButton", pause, 0, -40);
 
@@ -181,6 +183,17 @@ public static class GuiScene
 		options.proModeButton = proMode;
 		options.langButton = Btn<sGUIButtonChangeLang>("LanguageButton", options, 60, -60, "");
 		options.backButton = Btn<sGUIButtonBack>("OptionsBackButton", options, 0, -90, "Back|Indietro", "O_Button");
+		// The pause's options, off the stack as the pause is: the same place and buttons, and a second button on the back
+		// button's object that shows the pause again (the pad's O presses the first only, the menu's back).
+		pauseOptions.cameraPos.position = options.cameraPos.position;
+		pauseOptions.textTranslTitle = options.textTranslTitle;
+		pauseOptions.registeredButtons = options.registeredButtons;
+		pauseOptions.langButton = options.langButton;
+		pauseOptions.proModeButton = proMode;
+		sGUIButtonShowGUI toPause = Kit.Add<sGUIButtonShowGUI>(options.backButton.gameObject);
+		toPause.activeRenderers = options.backButton.activeRenderers;
+		toPause.buttonTextTransl = options.backButton.buttonTextTransl;
+		pauseOptions.backButton = Opens(toPause, pause);
 
 		Label("KartsTitle", karts.transform, "Karts|Kart", 0, 90);
 		sGUIElemKartName kartName = Kit.Add<sGUIElemKartName>(Kit.Obj("KartName", karts.transform));
@@ -263,15 +276,15 @@ public static class GuiScene
 		gui.registeredButtons = buttons;
 	}
 
-	// A button with its renderer, collider and label ("English|Italiano", or a table key, or "" for a label set by code),
-	// bound to a pad button when one is named.
+	// A button with its collider, its art (a child placeholder, name + "Art") and label ("English|Italiano", or a table key,
+	// or "" for a label set by code), bound to a pad button when one is named.
 	static T Btn<T>(string name, sGUI gui, float x, float y, string label, string pad = null) where T : sGUIButton
 	{
-		GameObject go = Icon(name, gui.transform, x, y);
+		GameObject go = Kit.Obj(name, gui.transform, x, y);
 		go.layer = Layer;
 		Kit.Box(go, 50, 14, 2);
 		T b = Kit.Add<T>(go);
-		b.activeRenderers = new GameObject[] { go };
+		b.activeRenderers = new GameObject[] { Icon(name + "Art", go.transform, 0, 0) };
 		b.buttonTextTransl = Label(name + "Text", go.transform, label);
 		if (pad != null) {
 			b.vitaButtonIcon = Kit.Add<sGUIPhysButton>(Icon(name + "Pad", go.transform, 30, 0));

@@ -362,6 +362,13 @@ public static class Scenes
 		LevelMgr level = Kit.Add<LevelMgr>(Kit.Obj("LevelMgr", r));
 		level.cartMode = CartMode.Race;
 		level.laps = laps;
+		// one lap time text a lap, at the top left of the screen
+		LapsMgr lapsMgr = Kit.Add<LapsMgr>(Kit.Obj("LapsMgr", r));
+		lapsMgr.lapsEnabled = true;
+		lapsMgr.font3G = lapsMgr.font4G = Kit.Font();
+		lapsMgr.lapsTime = new GUIText[laps];
+		for (int i = 0; i < laps; i++)
+			lapsMgr.lapsTime[i] = Kit.Add<GUIText>(Kit.Obj("LapTime" + (i + 1), lapsMgr.transform, 0.05f, 0.8f - 0.05f * i));
 
 		GameObject ground = Kit.Obj("Ground", r, 45, -5, 0);
 		ground.layer = TrackLayer;

@@ -79,6 +79,9 @@ public class sGUIMgr : MonoBehaviour
 
 	void OnLevelWasLoaded(int levelId)
 	{
+		// A new scene keeps only the first screen of the GUI history, which the menu reopens.
+		while (guiStack.Count > 1)
+			guiStack.Pop();
 	}
 
     public void LockTouch(bool doLock)

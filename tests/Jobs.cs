@@ -80,6 +80,7 @@ public class Jobs : IDisposable
 		string shown = game.Show("click PlayButton", "wait 1", "press X_Button", "wait 1");
 		Assert.Contains("screen BonusTrackMsgGUI", shown);
 		Assert.Contains("text BonusMsgText: Win silver or better on every track", shown);
+		Assert.Contains("screen ThemesGUI", game.Show("click BonusMsgOkButton", "wait 1"));
 	}
 
 	[Fact]
@@ -110,7 +111,9 @@ public class Jobs : IDisposable
 		Assert.DoesNotContain(tap, game.Run(Watch(10)));
 		// the goal with a checkpoint missed counts no lap
 		Assert.Contains("text LapsVal: 1/2", game.Show("enter CheckPoint1", "enter Goal"));
-		Assert.Contains("text LapsVal: 2/2", game.Show("enter CheckPoint2", "enter Goal"));
+		string lap = game.Show("enter CheckPoint2", "enter Goal");
+		Assert.Contains("text LapsVal: 2/2", lap);
+		Assert.Matches(@"text LapTime1: Lap 1, time: \d\d:\d\d\.\d\d", lap);
 		string end = game.Show(Game.Lines(Game.Laps(1), "wait 3"));
 		Assert.Contains("screen LevelEndGUI", end);
 		Assert.DoesNotContain(tap, end);
@@ -197,6 +200,7 @@ public class Jobs : IDisposable
 		Assert.Contains("text PauseTitle: Pause", paused);
 		// the cart and the clock stand while paused
 		Assert.Equal(Game.Cart(paused), Game.Cart(game.Show("wait 2")));
+		Assert.Contains("screen PauseGUI", game.Show("click PauseOptionsButton", "wait 1", "click OptionsBackButton", "wait 1"));
 		string playing = game.Show("click ContinueButton", "wait 1");
 		Assert.Contains("status Playing", playing);
 		Assert.Contains("text TimeVal: 00:03", playing);
@@ -212,18 +216,19 @@ public class Jobs : IDisposable
 	public void Options_VolumesAndCheckButtonsKeptAfterRestartResetDataClearsAll()
 	{
 		string[] checks = { "EasyCameraButton", "WideAngleButton", "TouchControlsButton", "InvertRotationButton", "HintsCheckButton", "ProModeButton" };
+		string[] arts = checks.Select(c => c + "Art").ToArray();
 		game.WinFirstTrack();
 		game.Run("click LevelEndHomeButton", "wait 2", "click OptionsButton", "wait 1");
-		string[] before = checks.Select(Material).ToArray();
+		string[] before = arts.Select(Material).ToArray();
 		game.Run(Game.Lines("click Volume1", "click SFXVolume2", checks.Select(c => "click " + c).ToArray()));
-		string[] after = checks.Select(Material).ToArray();
+		string[] after = arts.Select(Material).ToArray();
 		for (int i = 0; i < checks.Length; i++)
 			Assert.NotEqual(before[i], after[i]);
 		// music at a quarter, effects (the GUI's button sound) at half, every check button turned
 		for (int pass = 0; pass < 2; pass++) {
 			Assert.Equal(0.6f * 0.25f, Volume("MenuMusic"), 3);
 			Assert.Equal(0.5f, Volume("GUIMgr"), 3);
-			Assert.Equal(after, checks.Select(Material).ToArray());
+			Assert.Equal(after, arts.Select(Material).ToArray());
 			game.Restart();
 			game.Run(Game.Menu);
 			game.Run("click OptionsButton", "wait 1");
@@ -236,7 +241,7 @@ public class Jobs : IDisposable
 		game.Run(Game.Menu);
 		game.Run("click OptionsButton", "wait 1");
 		Assert.Equal(0.6f, Volume("MenuMusic"), 3);
-		Assert.Equal(before, checks.Select(Material).ToArray());
+		Assert.Equal(before, arts.Select(Material).ToArray());
 	}
 
 	[Fact]
@@ -262,6 +267,7 @@ public class Jobs : IDisposable
 		game.Run("click KartsButton", "wait 1", "click NextKartButton", "wait 0.5");
 		Assert.True(game.Active("JaggyKart"));
 		Assert.False(game.Active("RoxyKart"));
+		Assert.False(game.Active("RoxyKartButtonArt"));
 		game.Run("click KartsBackButton", "wait 1");
 		Assert.Contains("text NewKartText: New kart unlocked!", game.WinFirstTrack());
 		game.Run("click LevelEndKartsButton", "wait 1", "click NextKartButton", "wait 0.5");
@@ -269,6 +275,12 @@ public class Jobs : IDisposable
 		Assert.True(game.Active("RoxyKart"));
 		Assert.True(game.Active("RoxyNameTex"));
 		Assert.False(game.Active("JaggyNameTex"));
+		// the kart won in this run has its button, which picks it
+		Assert.True(game.Active("RoxyKartButtonArt"));
+		game.Run("click JaggyKartButton", "wait 0.5");
+		Assert.False(game.Active("RoxyKart"));
+		game.Run("click RoxyKartButton", "wait 0.5");
+		Assert.True(game.Active("RoxyKart"));
 	}
 
 	[Fact]
