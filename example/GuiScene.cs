@@ -184,7 +184,8 @@ public static class GuiScene
 		options.langButton = Btn<sGUIButtonChangeLang>("LanguageButton", options, 60, -60, "");
 		options.backButton = Btn<sGUIButtonBack>("OptionsBackButton", options, 0, -90, "Back|Indietro", "O_Button");
 		// The pause's options, off the stack as the pause is: the same place and buttons, and a second button on the back
-		// button's object that shows the pause again (the pad's O presses the first only, the menu's back).
+		// button's object that shows the pause again. A pad icon presses the first button on its parent, so the pause's
+		// O sits under a child that shows the pause too.
 		pauseOptions.cameraPos.position = options.cameraPos.position;
 		pauseOptions.textTranslTitle = options.textTranslTitle;
 		pauseOptions.registeredButtons = options.registeredButtons;
@@ -194,6 +195,11 @@ public static class GuiScene
 		toPause.activeRenderers = options.backButton.activeRenderers;
 		toPause.buttonTextTransl = options.backButton.buttonTextTransl;
 		pauseOptions.backButton = Opens(toPause, pause);
+		sGUIButtonShowGUI padToPause = Kit.Add<sGUIButtonShowGUI>(Kit.Obj("OptionsBackToPause", toPause.transform));
+		padToPause.activeRenderers = new GameObject[0];
+		toPause.vitaButtonIcon = Kit.Add<sGUIPhysButton>(Icon("OptionsBackToPausePad", padToPause.transform, 30, 0));
+		toPause.vitaButtonIcon.buttonNames = new string[] { "O_Button" };
+		Opens(padToPause, pause);
 
 		Label("KartsTitle", karts.transform, "Karts|Kart", 0, 90);
 		sGUIElemKartName kartName = Kit.Add<sGUIElemKartName>(Kit.Obj("KartName", karts.transform));

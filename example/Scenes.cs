@@ -301,6 +301,9 @@ public static class Scenes
 		anim.AddClip(Kit.Anim("QuickMsg", 1f), "QuickMsg");
 		quick.textTransl = Kit.Transl("QuickMsgText", quick.transform, "");
 		quick.textTranslShadow = Kit.Transl("QuickMsgShadow", quick.transform, "");
+		// hidden while no message shows: a message that may wait queues behind a shown text
+		quick.textTransl.gameObject.SetActive(false);
+		quick.textTranslShadow.gameObject.SetActive(false);
 		hud.quickMsgMgr = quick;
 
 		GameObject touchRoot = Kit.Obj("HUDTouchCtrl", r);

@@ -132,8 +132,6 @@ void OnApplicationPause (bool isPause)
 /// Enables pause inputs to be readed, calls PauseGame and UnPauseGame methods, when inputs are detected
 /// </summary>	
 void LateUpdate(){
-    // Both the HUD button and the Start button can fire in one frame, which would pause twice and
-    // save a time scale of 0.
     if (GameMgr.Inst.ActualGameStatus == GameStatus.Playing)
     {
         if (HUDMgr.Inst.pause.GetButtonDown())
@@ -141,7 +139,7 @@ void LateUpdate(){
             PauseGame();
         }
 		
-		if(Input.GetButtonDown ("Start_Button")) {
+		else if(Input.GetButtonDown ("Start_Button")) {
 			PauseGame();
 		}
 		

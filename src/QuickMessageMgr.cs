@@ -80,8 +80,7 @@ void OnEnable()
     /// </param>
     public void ShowQuickMsg(string msg, bool animate, float showTime, bool waitActual, AudioSource voiceOver)
     {
-        // waitActual is ignored here and always passed as false, so this overload never queues.
-        ShowQuickMsg(null, msg, animate, showTime, false, voiceOver);
+        ShowQuickMsg(null, msg, animate, showTime, waitActual, voiceOver);
     }    
 
     /// <summary>

@@ -221,9 +221,7 @@ public class sGUIButton : MonoBehaviour {
 		if(activeRenderers.Length > 0){
 			for(i = 0; i < activeRenderers.Length; ++i){
 				activeRenderers[i].SetActive(true);
-				// Renderers are set to the pressed material whichever way the lock goes;
-				// ReleaseButton sets the released material after this call.
-				activeRenderers[i].renderer.sharedMaterial = parentGUI.pressedMat;
+				activeRenderers[i].renderer.sharedMaterial = doActivate ? parentGUI.pressedMat : parentGUI.releasedMat;
 			}
 		}
 		if(buttonTextTransl){

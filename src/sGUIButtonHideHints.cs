@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Sets ShowHints to 1 and returns to the caller GUI.
+/// Sets ShowHints to 0 and returns to the caller GUI.
 /// </summary>
 public class sGUIButtonHideHints : sGUIButton {
 	
@@ -10,7 +10,7 @@ public class sGUIButtonHideHints : sGUIButton {
 	public override void ExecuteButton () {
 		base.ExecuteButton();
 		
-		PlayerPrefs.SetInt ("ShowHints", 1);
+		PlayerPrefs.SetInt ("ShowHints", 0);
 		PlayerPrefs.Save();
 		
 		// go back to the caller GUI

@@ -81,6 +81,11 @@ public class Jobs : IDisposable
 		Assert.Contains("screen BonusTrackMsgGUI", shown);
 		Assert.Contains("text BonusMsgText: Win silver or better on every track", shown);
 		Assert.Contains("screen ThemesGUI", game.Show("click BonusMsgOkButton", "wait 1"));
+		// once unlocked, its button looks released again
+		foreach (string name in Scenes.Tracks)
+			GameObject.Find(name).GetComponent<Track>().SaveRecord(10f);
+		game.Run("click ThemesBackButton", "wait 1", "click PlayButton", "wait 1");
+		Assert.Equal("released", Material("BonusTrackButtonArt"));
 	}
 
 	[Fact]
@@ -103,7 +108,11 @@ public class Jobs : IDisposable
 		string tap = "text QuickMsgText: Tap to start";
 		Assert.Contains(tap, game.Show("click OverviewButton", "wait 0.5"));
 		Assert.DoesNotContain(tap, game.Run(Game.Lines("click OverviewBackButton", Watch(10))));
-		Assert.Contains("text QuickMsgText: Ready", game.Show("click OverviewButton", "wait 1", "click OverviewStartButton", "wait 1.5"));
+		// a message shown when the prompt comes is not cut off: the prompt follows it
+		HUDMgr.Inst.quickMsgMgr.ShowQuickMsg("go", false, 1, false, null);
+		Assert.Contains("text QuickMsgText: Go!", game.Show("click OverviewButton", "wait 0.5"));
+		Assert.Contains(tap, game.Show("wait 1"));
+		Assert.Contains("text QuickMsgText: Ready", game.Show("click OverviewStartButton", "wait 1.5"));
 		string go = game.Show("wait 0.6");
 		Assert.Contains("status Playing", go);
 		Assert.Contains("text QuickMsgText: Go!", go);
@@ -195,15 +204,20 @@ public class Jobs : IDisposable
 	{
 		game.Race(Scenes.Tracks[0]);
 		Assert.Contains("text TimeVal: 00:02", game.Show("wait 1"));
+		// the HUD's pause button and the pad's Start in one frame pause once
+		EngineHost.SetButton("Start_Button", true);
 		string paused = game.Show("click PauseButton", "wait 1");
+		EngineHost.SetButton("Start_Button", false);
 		Assert.Contains("status Paused", paused);
 		Assert.Contains("text PauseTitle: Pause", paused);
 		// the cart and the clock stand while paused
 		Assert.Equal(Game.Cart(paused), Game.Cart(game.Show("wait 2")));
 		Assert.Contains("screen PauseGUI", game.Show("click PauseOptionsButton", "wait 1", "click OptionsBackButton", "wait 1"));
+		Assert.Contains("screen PauseGUI", game.Show("click PauseOptionsButton", "wait 1", "press O_Button", "wait 1"));
 		string playing = game.Show("click ContinueButton", "wait 1");
 		Assert.Contains("status Playing", playing);
 		Assert.Contains("text TimeVal: 00:03", playing);
+		Assert.True(Game.Cart(game.Show("hold Right_Button 0.5"))[0] > Game.Cart(playing)[0] + 1f);
 		Assert.Contains("screen PauseGUI", game.Show("press Start_Button", "wait 1"));
 		string restarted = game.Show("click PauseRestartButton", "wait 1");
 		Assert.Contains("status Ready", restarted);
@@ -338,5 +352,12 @@ public class Jobs : IDisposable
 		game.Run(Game.Menu);
 		game.Run("click HintsButton", "wait 1.5");
 		Assert.Equal("hint2", Material("HintImage"));
+		// "don't show again" turns the options' hints check off
+		game.Run("click HideHintsButton", "wait 1");
+		Assert.Equal(0, PlayerPrefs.GetInt("ShowHints"));
+		game.Restart();
+		game.Run(Game.Menu);
+		game.Run("click OptionsButton", "wait 1");
+		Assert.Equal("pressed", Material("HintsCheckButtonArt"));
 	}
 }
