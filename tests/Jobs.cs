@@ -83,7 +83,7 @@ public class Jobs : IDisposable
 		Assert.Contains("screen ThemesGUI", game.Show("click BonusMsgOkButton", "wait 1"));
 		// once unlocked, its button looks released again
 		foreach (string name in Scenes.Tracks)
-			GameObject.Find(name).GetComponent<Track>().SaveRecord(10f);
+			Rules.Track(name).SaveRecord(10f);
 		game.Run("click ThemesBackButton", "wait 1", "click PlayButton", "wait 1");
 		Assert.Equal("released", Material("BonusTrackButtonArt"));
 	}

@@ -16,7 +16,7 @@ public class Rules : IDisposable
 		game.Dispose();
 	}
 
-	static Track Track(string name)
+	internal static Track Track(string name)
 	{
 		return GameObject.Find(name).GetComponent<Track>();
 	}
