@@ -40,12 +40,13 @@ public class Achievement : MonoBehaviour {
 		
 		// Rebuilds the id with its first two parts joined directly and the rest separated by
 		// underscores, then trims the trailing underscore; "a_b_c" becomes "ab_c". An id with no
-		// underscore loses its last character.
+		// underscore stays as it is.
 		string[] splitString = achievementID.Split('_');		
 		achievementIDNoUnderscore = splitString[0];		
 		for(i=1;i<splitString.Length;i++)
 			achievementIDNoUnderscore+=splitString[i]+"_";
-		achievementIDNoUnderscore = achievementIDNoUnderscore.Substring(0,achievementIDNoUnderscore.Length-1); //removing of the last underscore
+		if(splitString.Length > 1)
+			achievementIDNoUnderscore = achievementIDNoUnderscore.Substring(0,achievementIDNoUnderscore.Length-1); //removing of the last underscore
 		
 	}
 	

@@ -20,10 +20,11 @@ public class BgMusicMgr : MonoBehaviour {
 	}
 		
 	/// <summary>
-	/// Replaces the whole factor; a volume halved earlier is overwritten.
+	/// Replaces the whole factor; a volume halved earlier is overwritten and no longer doubled back.
 	/// </summary>
 	public void SetVolume(float inVolumeFac){
 		volumeFac = inVolumeFac;
+		volumeDecreased = false;
 		audio.volume = baseVolume * volumeFac;
 	}
 		

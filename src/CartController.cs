@@ -684,7 +684,7 @@ public void RespawnCartImmediate (SpawnPoint spawnPoint, Vector3 offsetY, bool r
 	transform.position = spawnPoint.transform.position + spawnPoint.transform.TransformDirection(offsetY);
 	// Velocity is taken before going kinematic so it can be restored after the 2 s pause.
 	respawnVelocity = rigidbody.velocity;
-	LockWheels(false);
+	LockWheels(true);
 	rigidbody.isKinematic = true;
 	this.enabled = false;
 	GameMgr.Inst.charsMgr.Hide();

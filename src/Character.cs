@@ -67,7 +67,7 @@ public void HideNameTex () {
 
 public void ShowNameTex () {
 	nameTex.SetActive(true);
-	// The name text is cleared each time it is shown.
+	// Empty text refills the name from the translation table, in the current language.
 	nameTextTransl.SetText(string.Empty);
 }
 

@@ -108,8 +108,6 @@ public class GameMgr : MonoBehaviour
 
     private float actualFadeInVolume;
     private float actualFadeOutVolume;
-    private float fadeStep;
-    private int fadeStepCnt;
     private int fadeSteps = 15;
 
     private float noRecordTime = 3600f;
@@ -667,9 +665,9 @@ public class GameMgr : MonoBehaviour
     /// </summary>
     IEnumerator DoFadeIn(BgMusicMgr musicMgr)
     {
-        fadeStep = (actualFadeInVolume - musicMgr.audio.volume) / (float)fadeSteps;
+        float fadeStep = (actualFadeInVolume - musicMgr.audio.volume) / (float)fadeSteps;
 
-        fadeStepCnt = 0;
+        int fadeStepCnt = 0;
         if (musicMgr.audio.volume < actualFadeInVolume)
         {
             while (fadeStepCnt < fadeSteps)
@@ -691,9 +689,9 @@ public class GameMgr : MonoBehaviour
     /// </summary>
     IEnumerator DoFadeOut(BgMusicMgr musicMgr)
     {
-        fadeStep = actualFadeOutVolume / (float)fadeSteps;
+        float fadeStep = actualFadeOutVolume / (float)fadeSteps;
 
-        fadeStepCnt = 0;
+        int fadeStepCnt = 0;
         if (musicMgr.audio.volume > 0)
         {
             while (fadeStepCnt < fadeSteps)

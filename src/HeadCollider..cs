@@ -9,6 +9,7 @@ public class HeadCollider : MonoBehaviour{
 	float maxCrashRate = 0.2f;
 	float lastCrashTime;
 	bool headCollided;
+	Collider headTouched;	// the other collider that the head last hit
 	int i;	
 	
 	void Start(){
@@ -27,6 +28,7 @@ public class HeadCollider : MonoBehaviour{
 		}
 		
 		if(headCollided){
+			headTouched = col.collider;
 			GameMgr.Inst.cartCtrl.SetCartOnHead(true);
 			// The cart is flagged on its head for any head contact, but the sound plays only for
 			// layers in collidingMask and at most once per 0.2 s.
@@ -38,6 +40,8 @@ public class HeadCollider : MonoBehaviour{
 	}
 	
 	void OnCollisionExit(Collision col){
-		GameMgr.Inst.cartCtrl.SetCartOnHead(false);
+		// Only the head leaving what it hit takes the cart off its head.
+		if(col.collider == headTouched)
+			GameMgr.Inst.cartCtrl.SetCartOnHead(false);
 	}
 }

@@ -13,8 +13,7 @@ public class HeadFriction : MonoBehaviour{
 	static int collidersTouching;
 	
 	void OnTriggerEnter(Collider col){
-		// Only layers in collidingMask are counted on enter, yet every exit decrements, so the
-		// count is clamped back to zero below.
+		// Only layers in collidingMask are counted, on enter and on exit alike.
 		if((collidingMask.value & (1 << col.gameObject.layer)) > 0){			
 			collidersTouching++;		
 			GameMgr.Inst.cartCtrl.SetCartOnHead(true);
@@ -24,6 +23,8 @@ public class HeadFriction : MonoBehaviour{
 	}
 	
 	void OnTriggerExit(Collider col){
+		if((collidingMask.value & (1 << col.gameObject.layer)) == 0)
+			return;
 		collidersTouching--;
 		if(collidersTouching <= 0){
 			headCollider.material = normalFriction;

@@ -23,7 +23,7 @@ public class LevelInit : MonoBehaviour
     void Start() 
     { 
         DontDestroyOnLoad(this.gameObject);		
-    	StartCoroutine(LoadStartScene());
+    	StartCoroutine("LoadStartScene");
     } 
 	
 	IEnumerator LoadStartScene() 

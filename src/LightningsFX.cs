@@ -9,7 +9,7 @@ public class LightningsFX : MonoBehaviour
     private int i; //executions counter
     private int rndCycle; //random number of cycles per burst
     public float darkAmbLightIntensity = 0.2362f; //the darkest state of the ambient light
-	public float midDarkAmbLightIntensity = 3f; //the a bit clearer state of the ambient light
+	public float midDarkAmbLightIntensity = 0.3f; //the a bit clearer state of the ambient light
     public float lightAmbLightIntensity = 1.2f;	//the lightest state of the ambient light
     public float darkSkyLightIntensity = 0.2f; //the darkest state of the sky light
 	public float midDarkSkyLightIntensity = 0.55f; //the a bit clearer state of the sky light

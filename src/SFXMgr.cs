@@ -125,6 +125,8 @@ public class SFXMgr : MonoBehaviour
         {
 	        if (audioSource.audioSource.Equals(audioSourceToUnregister)) //if the audio source is registered, it removes it from the list
 	        {
+	            // The source gets its base volume back, so a later registration captures that again.
+	            audioSource.audioSource.volume = audioSource.baseVolume;
 	            // Removing inside foreach is allowed only because the loop breaks right after;
 	            // continuing would invalidate the enumerator.
 	            audioSources.Remove(audioSource);

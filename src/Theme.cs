@@ -104,8 +104,7 @@ public class Theme : MonoBehaviour
 	/// </returns>
 	public int GetBaseCups ()
 	{
-		// Base cups subtract bonus cups once; GetAllCups adds them again, so bonus cups are
-		// counted twice there.
+		// The counters hold the bonus cups too, so they are subtracted once here.
 		return goldCups + silverCups + bronzeCups - GetBonusCups();
 	}
 	
@@ -117,7 +116,7 @@ public class Theme : MonoBehaviour
 	/// </returns>
 	public int GetAllCups ()
 	{
-		return goldCups + silverCups + bronzeCups + GetBonusCups();
+		return goldCups + silverCups + bronzeCups;
 	}
 
 	public int GetBaseGoldCups ()

@@ -19,7 +19,9 @@ public class TiltController : MonoBehaviour
 		movingObject = transform;
 		// The reading at start is the neutral pose, and up/down tilt is measured against it.
 		startForce = Input.acceleration;
-		
+		// z is nudged away from zero, as in Update, so the neutral angle stays finite.
+		if(startForce.z == 0)
+			startForce.z = 0.0001f;
 		initUpDown = Mathf.Atan(startForce.x/startForce.z);
 		if(startForce.z >= 0)
 			initUpDown += Mathf.PI;

@@ -109,6 +109,7 @@ public class Trailer : MonoBehaviour
 				DestroyImmediate(e);
 
 			}
+			instantiatedElems.Clear();
 			DestroyImmediate(container);
 		}
 	}

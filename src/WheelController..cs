@@ -79,16 +79,16 @@ public class WheelController : MonoBehaviour {
 			}
 			else{
 				// In the air the last rpm is spun down by 4 per frame toward zero; a sign change
-				// or zero stops it, so it never overshoots into reverse.
+				// or zero stops it, and a step stops at zero, so it never overshoots into reverse.
 				if(lastRpm * actualRpm <= 0){
 					actualRpm = 0;
 				}
 				if(actualRpm > 0){
-					actualRpm -= rpmDeceleration;
+					actualRpm = Mathf.Max(actualRpm - rpmDeceleration, 0);
 				 	lastRpm = actualRpm;
 				}
 				if(actualRpm < 0){
-					actualRpm += rpmDeceleration;
+					actualRpm = Mathf.Min(actualRpm + rpmDeceleration, 0);
 				 	lastRpm = actualRpm;
 				}
 			}			

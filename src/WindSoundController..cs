@@ -76,7 +76,7 @@ public class WindSoundController : MonoBehaviour {
 	}
 	
 	public void FadeOut(){
-		audio.volume = Mathf.Lerp(audio.volume, 0, Time.deltaTime * 8f);
+		audio.volume = Mathf.Lerp(audio.volume, 0, Time.deltaTime * fadeOutRate);
 	}
 	
 }

@@ -213,11 +213,19 @@ public class Jobs : IDisposable
 		// the cart and the clock stand while paused
 		Assert.Equal(Game.Cart(paused), Game.Cart(game.Show("wait 2")));
 		Assert.Contains("screen PauseGUI", game.Show("click PauseOptionsButton", "wait 1", "click OptionsBackButton", "wait 1"));
-		Assert.Contains("screen PauseGUI", game.Show("click PauseOptionsButton", "wait 1", "press O_Button", "wait 1"));
+		// effects at half in the pause's options
+		Assert.Contains("screen PauseGUI", game.Show("click PauseOptionsButton", "wait 1", "click SFXVolume2", "press O_Button", "wait 1"));
 		string playing = game.Show("click ContinueButton", "wait 1");
 		Assert.Contains("status Playing", playing);
 		Assert.Contains("text TimeVal: 00:03", playing);
 		Assert.True(Game.Cart(game.Show("hold Right_Button 0.5"))[0] > Game.Cart(playing)[0] + 1f);
+		// a spring switched off and on again keeps half its own volume
+		GameObject spring = GameObject.Find("Spring");
+		for (int i = 0; i < 2; i++) {
+			spring.SetActive(false);
+			spring.SetActive(true);
+		}
+		Assert.Equal(0.5f, Volume("Spring"), 3);
 		Assert.Contains("screen PauseGUI", game.Show("press Start_Button", "wait 1"));
 		string restarted = game.Show("click PauseRestartButton", "wait 1");
 		Assert.Contains("status Ready", restarted);

@@ -58,6 +58,10 @@ public class Rules : IDisposable
 		Assert.True(Track(Scenes.Bonus).isLocked);
 		Track(Scenes.Tracks[1]).SaveRecord(11f);
 		Assert.False(Track(Scenes.Bonus).isLocked);
+		// a bonus cup counts once in all the theme's cups
+		Track(Scenes.Bonus).SaveRecord(10f);
+		Theme theme = Track(Scenes.Bonus).theme;
+		Assert.Equal(theme.GetBaseCups() + theme.GetBonusCups(), theme.GetAllCups());
 		Assert.Contains("text LevelStartTitle: Hills 3", game.Show("click PlayButton", "wait 1", "click BonusTrackButton", "wait 1"));
 	}
 
