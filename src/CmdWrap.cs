@@ -2,8 +2,8 @@ using UnityEngine;
 
 public class CmdWrap : MonoBehaviour{
 
-	public void GetTouch(int i){
-		Input.GetTouch (i);
+	public Touch GetTouch(int i){
+		return Input.GetTouch (i);
 	}
 
 	/// <summary>

@@ -22,6 +22,7 @@ public class GUITexAligner : MonoBehaviour
 	
 	private float x;
 	private float y=-1;
+	private Vector2 baseSize;	// the size before any device scaling
 	
     // Use this for initialization
     void Start ()
@@ -38,6 +39,11 @@ public class GUITexAligner : MonoBehaviour
 		
 		// Waits half a second before reading Screen and the camera sizes.
 		yield return new WaitForSeconds(0.5f);
+		
+		// Each run starts from the unscaled size, so a rerun scales it only once.
+		if(baseSize == Vector2.zero)
+			baseSize = new Vector2(guiTexture.pixelInset.width, guiTexture.pixelInset.height);
+		SetSize(baseSize);
 		
 		if(alignRight)
 			x = Screen.width - guiTexture.pixelInset.width;
@@ -60,11 +66,8 @@ public class GUITexAligner : MonoBehaviour
 		
 		
 		// Offset is added after alignment, so it shifts from the aligned edge rather than
-		// replacing it.
-		y += offset.y;
-		x+= offset.x;
-		
-		guiTexture.pixelInset = new Rect( x, y, guiTexture.pixelInset.width, guiTexture.pixelInset.height);
+		// replacing it; x and y keep the alignment alone, so no pass or run adds it twice.
+		guiTexture.pixelInset = new Rect( x + offset.x, y + offset.y, guiTexture.pixelInset.width, guiTexture.pixelInset.height);
 		
 		
 		// Runs after the first pass, so the size read here already holds that pass's result and is
@@ -92,10 +95,7 @@ public class GUITexAligner : MonoBehaviour
 			
 			
 			
-			y += offset.y;
-			x+= offset.x;
-			
-			guiTexture.pixelInset = new Rect( x, y, guiTexture.pixelInset.width*2, guiTexture.pixelInset.height*2);
+			guiTexture.pixelInset = new Rect( x + offset.x, y + offset.y, guiTexture.pixelInset.width*2, guiTexture.pixelInset.height*2);
 		}
 		
 		// Scales width by 2.366 but height by 2, and measures against the side camera's pixel size
@@ -125,15 +125,12 @@ public class GUITexAligner : MonoBehaviour
 			
 			
 			
-			y += offset.y;
-			x+= offset.x;
-			
-			guiTexture.pixelInset = new Rect( x, y, guiTexture.pixelInset.width*2.366f, guiTexture.pixelInset.height*2);
+			guiTexture.pixelInset = new Rect( x + offset.x, y + offset.y, guiTexture.pixelInset.width*2.366f, guiTexture.pixelInset.height*2);
 		}
 	}
 	
 	/// <summary>
-	/// Reruns the whole alignment, so on gen4G/gen5G the size is scaled again on every call.
+	/// Reruns the whole alignment from the unscaled size.
 	/// </summary>
 	public void SetOffset( Vector2 newOffset)
 	{
@@ -148,6 +145,7 @@ public class GUITexAligner : MonoBehaviour
 	/// </summary>
 	public void SetSize( Vector2 newSize)
 	{
+		baseSize = newSize;
 		guiTexture.pixelInset = new Rect( guiTexture.pixelInset.x, guiTexture.pixelInset.y, newSize.x, newSize.y);
 	}
 }

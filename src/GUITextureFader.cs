@@ -31,8 +31,8 @@ public class GUITextureFader : MonoBehaviour {
 	{
 		// Reduces to 1/frames: with 25 frames alpha rises by 0.04 per step.
 		increment = Time.fixedDeltaTime*1.0f/(frames*Time.fixedDeltaTime);
-		// Reduces to frames/fixedDeltaTime, so the count per play depends on the fixed timestep.
-		fixedFrames =(int) (frames * (increment/Time.fixedDeltaTime));
+		// A play is one PingPong cycle, up and back down: 2 * frames steps, 50 with 25 frames.
+		fixedFrames = frames * 2;
 		 
 		Reset();
 	}

@@ -14,7 +14,7 @@ public class HUDTouchCtrlMgr: MonoBehaviour {
 	
 	private float actualAVal;
 	private Color darkColor;
-    private Color lightColor;
+    private Color lightColor = Color.white;
 	
 	/// <summary>
 	/// Lazy lookup by the "HUDTouchMgrTag" tag, so callers may use Inst before Awake has run.

@@ -114,9 +114,10 @@ void OnEnable()
             delayedShow = true;
             if (actualObj) //sets the actual obj false if it was a non translated msg
             {
-                // Hiding the object lets HideMsg later see no active object only if actualObj was
-                // cleared; it is never set to null here, so a queued message waits on that.
+                // The object is hidden and let go, so HideMsg sees no object and shows the queued
+                // message.
                 actualObj.SetActive(false);
+                actualObj = null;
             }
         }
         else
@@ -136,6 +137,7 @@ void OnEnable()
                 if(actualObj) //sets the actual obj false if it was a non translated msg
                 {					
                     actualObj.SetActive(false);
+                    actualObj = null;
                 }
             }
             else

@@ -225,7 +225,7 @@ public class sGUIButton : MonoBehaviour {
 			}
 		}
 		if(buttonTextTransl){
-			buttonTextTransl.gameObject.SetActive(true);
+			buttonTextTransl.gameObject.SetActive(!doActivate);
 		}
 	}
 	

@@ -19,6 +19,8 @@ public class sGUICheckButton : sGUIButton {
 	/// called.
 	/// </summary>
 	protected override void Awake () {
+		// Unsaved, the button starts in its initial state; saved, the stored value wins.
+		isChecked = initialState;
 		if (doSaveToPrefs) {
 			if ( PlayerPrefs.HasKey ("Options"+name) ) {
 				if (PlayerPrefs.GetInt ("Options"+name) == 1) {

@@ -8,6 +8,8 @@ public class sGUICheckButtonHints : sGUICheckButton {
 	
 	
 	protected override void Awake () {
+		// Unsaved, the button starts in its initial state; saved, the stored value wins.
+		isChecked = initialState;
 		if (doSaveToPrefs) {
 			if ( PlayerPrefs.HasKey ("ShowHints") ) {
 				if (PlayerPrefs.GetInt ("ShowHints") == 1) {

@@ -26,21 +26,6 @@ public class sGUIPause : sGUIStatic
 		
 		textTranslTitle.SetText(TranslationEngine.Instance.Trans["pause title"]);
 		
-		// Stores the current GUI camera position for later restore, or clears it.
-		if(restoreCameraPos)
-		{
-			sGUIMgr.Inst.SetLastCameraPos(sGUIMgr.Inst.guiCameraScrolling.GetGUICameraPos());
-		}
-		else
-		{
-			sGUIMgr.Inst.SetLastCameraPos(null);
-		}
-		
-		if(immediateShow)
-			sGUIMgr.Inst.guiCameraScrolling.SetNewGUICameraPosImmediate(cameraPos);
-		else
-			sGUIMgr.Inst.guiCameraScrolling.SetNewGUICameraPos(cameraPos);
-		
 		// Turns off the jaggy filming the main menu turns on.
 		GameMgr.Inst.CameraScrolling.FilmJaggy(false);
 		

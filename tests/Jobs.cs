@@ -108,7 +108,10 @@ public class Jobs : IDisposable
 		string tap = "text QuickMsgText: Tap to start";
 		Assert.Contains(tap, game.Show("click OverviewButton", "wait 0.5"));
 		Assert.DoesNotContain(tap, game.Run(Game.Lines("click OverviewBackButton", Watch(10))));
-		// a message shown when the prompt comes is not cut off: the prompt follows it
+		// a message shown when the prompt comes is not cut off: the prompt follows it, also after a
+		// message shown as an object has come and gone
+		HUDMgr.Inst.quickMsgMgr.ShowQuickMsg(new GameObject("Banner"), false, 0.1f, null);
+		game.Run("wait 0.5");
 		HUDMgr.Inst.quickMsgMgr.ShowQuickMsg("go", false, 1, false, null);
 		Assert.Contains("text QuickMsgText: Go!", game.Show("click OverviewButton", "wait 0.5"));
 		Assert.Contains(tap, game.Show("wait 1"));
