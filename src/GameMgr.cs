@@ -665,7 +665,7 @@ public class GameMgr : MonoBehaviour
     /// </summary>
     IEnumerator DoFadeIn(BgMusicMgr musicMgr)
     {
-        float fadeStep = (actualFadeInVolume - musicMgr.audio.volume) / (float)fadeSteps;
+        float fadeStep = (actualFadeInVolume - musicMgr.audio.volume) / fadeSteps;
 
         int fadeStepCnt = 0;
         if (musicMgr.audio.volume < actualFadeInVolume)
@@ -689,7 +689,7 @@ public class GameMgr : MonoBehaviour
     /// </summary>
     IEnumerator DoFadeOut(BgMusicMgr musicMgr)
     {
-        float fadeStep = actualFadeOutVolume / (float)fadeSteps;
+        float fadeStep = actualFadeOutVolume / fadeSteps;
 
         int fadeStepCnt = 0;
         if (musicMgr.audio.volume > 0)

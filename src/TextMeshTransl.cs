@@ -55,8 +55,8 @@ public class TextMeshTransl : MonoBehaviour,ITranslatable {
 			foreach (Translatable it in items) {
 				foreach (TranslatorMgr.TranslaFonts fo in GameMgr.Inst.translMgr.fonts) {
 					if (fo.language == it.language) {
-						(it as Translatable).textMesh.font = fo.font;
-						(it as Translatable).textMesh.gameObject.renderer.material = fo.fontMat;
+						it.textMesh.font = fo.font;
+						it.textMesh.gameObject.renderer.material = fo.fontMat;
 					}
 				}
 			}
@@ -76,7 +76,7 @@ public class TextMeshTransl : MonoBehaviour,ITranslatable {
 		string lang = TranslationEngine.Instance.language;
 		foreach (Translatable item in items) {
 
-			(item as Translatable).textMesh.gameObject.SetActive(item.language.Equals (lang));
+			item.textMesh.gameObject.SetActive(item.language.Equals (lang));
 		}
 	}
 
@@ -100,8 +100,8 @@ public class TextMeshTransl : MonoBehaviour,ITranslatable {
 		if(text == string.Empty && fieldName != string.Empty){
 
 			foreach (Translatable item in items) {
-				if((item as Translatable).textMesh.gameObject.activeInHierarchy){
-					(item as Translatable).textMesh.text = TranslationEngine.Instance.Trans[fieldName];
+				if(item.textMesh.gameObject.activeInHierarchy){
+					item.textMesh.text = TranslationEngine.Instance.Trans[fieldName];
 					break;
 				}
 			}
@@ -111,8 +111,8 @@ public class TextMeshTransl : MonoBehaviour,ITranslatable {
 			return;
 		}
 		foreach (Translatable item in items) {
-			if((item as Translatable).textMesh.gameObject.activeInHierarchy){
-				(item as Translatable).textMesh.text = text;
+			if(item.textMesh.gameObject.activeInHierarchy){
+				item.textMesh.text = text;
 				break;
 			}
 		}
@@ -128,9 +128,9 @@ public class TextMeshTransl : MonoBehaviour,ITranslatable {
 	/// </summary>
 	public Vector3 GetTextSize(){
 		foreach (Translatable item in items) {
-			if((item as Translatable).textMesh.gameObject.activeInHierarchy){
+			if(item.textMesh.gameObject.activeInHierarchy){
 
-				return (item as Translatable).textMesh.renderer.bounds.size;
+				return item.textMesh.renderer.bounds.size;
 			}
 		}
 		return Vector3.zero;

@@ -12,7 +12,7 @@ public class sGUILocalTrackUnlockMsg : sGUILocal {
 		foreach(sGUIButton button in registeredButtons)
 		{
 			// Buttons are bound to this overlay so they act on it.
-			button.SetGUI( (sGUILocal)this );
+			button.SetGUI( this );
 		}
 	}
 
