@@ -402,7 +402,7 @@ void AutoBrake () {
 void AutoBrakeInAir () {
 	if (!isPushBackButton && !isPushForwButton) {
 		downVel = GravityMgr.gravityDownDirection;
-			rigidbody.velocity = Vector3.Lerp(rigidbody.velocity, Vector3.Project(rigidbody.velocity, downVel), Time.deltaTime*0.200f);
+			rigidbody.velocity = Vector3.Lerp(rigidbody.velocity, Vector3.Project(rigidbody.velocity, downVel), Time.deltaTime*autoBrakeFac);
 	}
 }
 

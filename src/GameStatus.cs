@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Phases of a race; Ready must stay first (0), as ReadyGoMgr.ShowGo tests that value.
+/// Phases of a race.
 /// </summary>
 public enum GameStatus
 {

@@ -72,8 +72,8 @@ public class ReadyGoMgr : MonoBehaviour
     /// </param>
     public void ShowGo(bool wait)
     {
-		// Go is shown only while playing or in the status whose value is 0.
-		if (GameMgr.Inst.ActualGameStatus == GameStatus.Playing || (int)GameMgr.Inst.ActualGameStatus == 0)
+		// Go is shown only while playing or ready.
+		if (GameMgr.Inst.ActualGameStatus == GameStatus.Playing || GameMgr.Inst.ActualGameStatus == GameStatus.Ready)
 		{
 			StartCoroutine("ShowGoCoroutine", wait);
 			// Set after starting so PauseMgr can stop a pending go and replay it on resume.

@@ -52,7 +52,7 @@ public class Spring : MonoBehaviour {
 		
 		// Back animation is scheduled for when the SpringOut clip ends, so the two clips play one
 		// after the other.
-		Invoke("BackAnimation", animation["SpringOut"].length);
+		Invoke("BackAnimation", animation[springOutAnimName].length);
 	}
 	
 	public void BackAnimation(){
