@@ -744,7 +744,7 @@ void DropSlowMotion () {
 }
 
 public Vector3 GetPosition () {
-	return new Vector3(transform.position.x,transform.position.y,transform.position.z);
+	return transform.position;
 }
 
 }

@@ -16,13 +16,13 @@ void Update () {
 	if (!GameMgr.Inst.gravityMgr.isInGravityZone) {
 		// Outside a gravity zone it leads along world velocity. Inside one it leads along the
 		// cart's right axis, signed by the direction flags.
-		transform.position = Vector3.Lerp((new Vector3(transform.position.x, transform.position.y, transform.position.z)),(GameMgr.Inst.cartCtrl.transform.position + GameMgr.Inst.cartCtrl.rigidbody.velocity * distFac),Time.deltaTime*lerpFac);
+		transform.position = Vector3.Lerp(transform.position,(GameMgr.Inst.cartCtrl.transform.position + GameMgr.Inst.cartCtrl.rigidbody.velocity * distFac),Time.deltaTime*lerpFac);
 	} else {
 		// When neither direction flag is set, the point stays where it is.
 		if (GameMgr.Inst.cartCtrl.isMovingForward) {
-			transform.position = Vector3.Lerp((new Vector3(transform.position.x, transform.position.y, transform.position.z)),(GameMgr.Inst.cartCtrl.transform.position + GameMgr.Inst.cartCtrl.transform.right * GameMgr.Inst.cartCtrl.GetActualVel() * distFac),Time.deltaTime*lerpFac);
+			transform.position = Vector3.Lerp(transform.position,(GameMgr.Inst.cartCtrl.transform.position + GameMgr.Inst.cartCtrl.transform.right * GameMgr.Inst.cartCtrl.GetActualVel() * distFac),Time.deltaTime*lerpFac);
 		} else if (GameMgr.Inst.cartCtrl.isMovingBackward) {
-			transform.position = Vector3.Lerp((new Vector3(transform.position.x, transform.position.y, transform.position.z)),(GameMgr.Inst.cartCtrl.transform.position + GameMgr.Inst.cartCtrl.transform.right * GameMgr.Inst.cartCtrl.GetActualVel() * -distFac),Time.deltaTime*lerpFac);
+			transform.position = Vector3.Lerp(transform.position,(GameMgr.Inst.cartCtrl.transform.position + GameMgr.Inst.cartCtrl.transform.right * GameMgr.Inst.cartCtrl.GetActualVel() * -distFac),Time.deltaTime*lerpFac);
 		}
 	}
 }
