@@ -124,8 +124,6 @@ public class sGUIMgr : MonoBehaviour
 		    guiStack.Push(gui);
 
 		actualGUI = gui;
-		// non va fatto nel costruttore in quanto ogni gui potrebbe fare delle cose prima di quello
-		// di default
 		gui.ShowGUI(); // non va fatto nel costruttore in quanto ogni gui potrebbe fare delle cose prima di quello di default
 
 		if (!enabled)

@@ -95,8 +95,7 @@ public class sGUIStatic : sGUI
 
 	public override void ShowGUI()
 	{
-		// se si è arrivati in questa gui dalla gui richiamante: the current camera pose is saved
-		// for the way back, otherwise it is cleared.
+		// The current camera pose is saved for the way back, otherwise it is cleared.
 		if (restoreCameraPos) // se si è arrivati in questa gui dalla gui richiamante
 			sGUIMgr.Inst.SetLastCameraPos(sGUIMgr.Inst.guiCameraScrolling.GetGUICameraPos());
 		else
