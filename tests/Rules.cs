@@ -74,7 +74,7 @@ public class Rules : IDisposable
 		Assert.Equal("00:08.01", CommonStuff.GetStringTimeMinSecHund(8.006f));
 	}
 
-	// Issue 8: the deaths of one launch are read back at the next one and add up to the limit.
+	// The deaths of one launch are read back at the next one and add up to the limit.
 	[Fact]
 	public void DeathsAddUpOverTwoRuns()
 	{
@@ -86,7 +86,7 @@ public class Rules : IDisposable
 		Assert.Contains(earned, game.Run(Game.Lines("enter DeathZone", "wait 1.6", Game.Laps(2), "wait 3")));
 	}
 
-	// Issue 8: the general achievements are checked at race end: two gold cups.
+	// The general achievements are checked at race end: two gold cups.
 	[Fact]
 	public void GoldCupsAchievementEarnedAtRaceEnd()
 	{
@@ -97,7 +97,7 @@ public class Rules : IDisposable
 		Assert.Contains(gold, game.Run(Game.Lines(Game.Laps(1), "wait 0.1")));
 	}
 
-	// Issue 9: a new record reports the track's time and the global time, where each track
+	// A new record reports the track's time and the global time, where each track
 	// without a record counts 3600 s.
 	[Fact]
 	public void GlobalTimeReportedAfterARace()
